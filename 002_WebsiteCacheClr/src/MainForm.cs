@@ -1,0 +1,135 @@
+namespace WebsiteCacheClr {
+using System;
+using System.Diagnostics;
+using System.Runtime.Serialization.Json;
+using System.Windows.Forms;
+using Microsoft.Win32;
+using System.IO;
+using System.Xml.Serialization;
+
+using DllShare;
+
+
+public partial class MainForm : Form {
+
+    public MainForm() {
+        InitializeComponent();
+    }
+
+
+    private void MainForm_Shown(object sender, EventArgs e) {
+    //-----------------------------------------
+    //      メインフォームが表示された
+    //-----------------------------------------
+        RegistryKey RK = CAppKey.SetRegistryKey("Init");
+
+
+        // Registry values are read with defaults, so a first run starts with an empty folder and
+        // both options off.
+        TB_フォルダ.Text = CFunction.ObjectToString(RK.GetValue("SelectFolder", ""));
+        CB_起動時自動実行.Checked = CFunction.ObjectToBool(RK.GetValue("AutoStart", false));
+        CB_実行後自動終了.Checked = CFunction.ObjectToBool(RK.GetValue("AutoEnd", false));
+
+
+        // The automatic run is deferred by 30000 ms (30 seconds) after the form is shown rather
+        // than started at once.
+        if (CB_起動時自動実行.Checked) {
+            CFunction.TimerReStart(T_Wait, 30000);
+        }
+    }
+
+
+    private void T_Wait_Tick(object sender, EventArgs e) {
+        // The box is checked again at each tick, so unticking it before the wait ends cancels the
+        // automatic run.
+        if (CB_起動時自動実行.Checked) {
+            Action();
+        }
+    }
+
+
+    private void B_選択_Click(object sender, EventArgs e) {
+    //--------------------------------
+    //		フォルダを選択する
+    //--------------------------------
+
+        FolderBrowserDialog FD = new FolderBrowserDialog();
+        FD.Description = "WebsiteCacheフォルダを指定してください。";
+
+        DialogResult Result = FD.ShowDialog();
+        if (Result == DialogResult.OK) {
+            TB_フォルダ.Text = FD.SelectedPath;
+        }
+    }
+
+    private void B_実行_Click(object sender, EventArgs e) {
+    //--------------------------------
+    //		実行
+    //--------------------------------
+        Action();
+    }
+
+
+    private void Action() {
+    //--------------------------------
+    //		実行
+    //--------------------------------
+
+        string[] delFolders = Directory.GetDirectories(TB_フォルダ.Text);
+
+        foreach (string delFolder in delFolders) {
+            // A subfolder that cannot be deleted is skipped silently so the remaining ones are
+            // still tried.
+            try { Directory.Delete(delFolder); } catch { }
+        }
+
+        if (CB_実行後自動終了.Checked) {
+            // Settings are saved here because Environment.Exit ends the process without raising
+            // FormClosing.
+            ExitAction();
+            Environment.Exit(0);
+        }
+    }
+
+
+    private void ExitAction() {
+    //--------------------------------
+    //      終了時の処理
+    //--------------------------------
+
+        RegistryKey RK = CAppKey.SetRegistryKey("Init");
+
+        RK.SetValue("SelectFolder", TB_フォルダ.Text);
+        RK.SetValue("AutoStart", CB_起動時自動実行.Checked);
+        RK.SetValue("AutoEnd", CB_実行後自動終了.Checked);
+    }
+
+
+    private void MainForm_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e) {
+        ExitAction();
+    }
+
+    private void B_取扱説明書_Click(object sender, EventArgs e) {
+    //--------------------------------
+    //		取扱説明書のXPSファイルを開く
+    //--------------------------------
+        try {
+            // The manual is expected next to the executable; if it cannot be opened, a message is
+            // shown instead of an exception.
+            Process.Start(Application.StartupPath + @"\取説.xps");
+        }
+        catch {
+            MessageBox.Show("XPSドキュメントを表示できません。");   
+        }
+    }
+
+    private void B_WEB_Click(object sender, EventArgs e) {
+    //--------------------------------
+    //		作者のWEBページを開く
+    //--------------------------------
+        Process.Start(@"http://www.author-site.example/Application/index.htm");
+    }
+
+
+}
+}
