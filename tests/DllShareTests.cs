@@ -196,6 +196,7 @@ namespace Tests
 			drive.Nodes.Add(new TreeNodeEx("Temp"));
 			Assert.Equal(@"C:\Temp", ((TreeNodeEx)drive.Nodes[0]).GetFullPath());
 			Assert.Equal("Other", other.GetFullPath());
+			Assert.Equal("", root.GetFullPath());
 		}
 
 		[Fact]

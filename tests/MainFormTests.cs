@@ -37,18 +37,25 @@ namespace Tests
 		}
 
 		[Fact]
-		public void RunDeletesEmptySubfoldersAndKeepsFilledOnes()
+		public void RunDeletesSubfoldersWithTheirFiles()
 		{
 			string dir = NewFolder();
 			Directory.CreateDirectory(Path.Combine(dir, "empty"));
-			Directory.CreateDirectory(Path.Combine(dir, "full"));
-			File.WriteAllText(Path.Combine(dir, "full", "f.txt"), "x");
+			Directory.CreateDirectory(Path.Combine(dir, "full", "sub"));
+			File.WriteAllText(Path.Combine(dir, "full", "sub", "f.txt"), "x");
 			using (MainForm form = ShowForm(dir, false, false))
 			{
-				((Button)form.Controls["B_実行"]).PerformClick();
+				Button run = (Button)form.Controls["B_実行"];
+				run.PerformClick();
+				Assert.Empty(Directory.GetDirectories(dir));
+
+				// An empty or missing folder has nothing to clear and throws nothing.
+				form.Controls["TB_フォルダ"].Text = "";
+				run.PerformClick();
+				form.Controls["TB_フォルダ"].Text = Path.Combine(dir, "missing");
+				run.PerformClick();
 			}
-			Assert.False(Directory.Exists(Path.Combine(dir, "empty")));
-			Assert.True(File.Exists(Path.Combine(dir, "full", "f.txt")));
+			Assert.True(Directory.Exists(dir));
 		}
 
 		[Fact]

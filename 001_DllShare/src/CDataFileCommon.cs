@@ -41,9 +41,8 @@ namespace DllShare
 					{
 						string st=Str.Substring(Dir1.Length);
 						string st2=st.Insert(0,Dir2);
-						// No overwrite: an existing target throws, and the catch skips the rest of
-						// this folder's files.
-						File.Copy(Str,st2);
+						// No overwrite: an existing target throws, and only that file is skipped.
+						try{ File.Copy(Str,st2); } catch{}
 					}
 				}
 				catch{}
@@ -185,8 +184,8 @@ namespace DllShare
 
 		/// <summary>
 		/// Reads one line: CR is dropped and LF ends it, decoded with the system ANSI code page.
-		/// End of stream reads -1, which casts to 0xFF, so it and any 0xFF byte return null; so
-		/// does a line over 1000 bytes.
+		/// End of stream reads -1, which casts to 0xFF, so it and any 0xFF byte end the line, and
+		/// return null when nothing was read before them, as does a line over 1000 bytes.
 		/// </summary>
 		public static string CSVDataLoad(Stream CSVFile)
 		{
@@ -207,7 +206,7 @@ namespace DllShare
 					}
 					else if (By == 0xff)
 					{
-						return null;
+						return i == 0 ? null : System.Text.Encoding.Default.GetString(Buf, 0, i);
 					}
 					else
 					{

@@ -616,14 +616,13 @@ namespace DllShare {
             try {
                 if (data != null) {
                     byte[] bData = Encoding.Default.GetBytes(data);
-                    // The prefix is the encoded byte count, not the character count, cast to
-                    // short. GetDataString treats a zero or negative count as an empty string.
-                    byte[] dataBytes = BitConverter.GetBytes((short)bData.Length);
+                    // The prefix is the encoded byte count, not the character count, as a short;
+                    // a longer string, or one that does not fit, is logged and the pointer stays.
+                    byte[] dataBytes = BitConverter.GetBytes(checked((short)bData.Length));
                     Array.Copy(dataBytes, 0, Buffer, WritePointer, 2);
-                    WritePointer += 2;
 
-                    Array.Copy(bData, 0, Buffer, WritePointer, bData.Length);
-                    WritePointer += bData.Length;
+                    Array.Copy(bData, 0, Buffer, WritePointer + 2, bData.Length);
+                    WritePointer += 2 + bData.Length;
                 } else {
                     // A null string is written as a zero length, so it reads back as "" rather
                     // than null.

@@ -63,11 +63,10 @@ namespace DllShare
 		public string GetFullPath()
 		{
 			// "マイコンピュータ" is 8 characters, so skipping 9 also drops the separator after it, e.g.
-			// "マイコンピュータ\C:\Temp" becomes "C:\Temp". A root-only path has nothing after the name
-			// and throws.
+			// "マイコンピュータ\C:\Temp" becomes "C:\Temp". The root node itself gives "".
 			if(this.FullPath.IndexOf("マイコンピュータ")==0)
 			{
-				return this.FullPath.Substring(9);
+				return this.FullPath.Substring(Math.Min(9, this.FullPath.Length));
 			}
 			else
 			{

@@ -40,8 +40,9 @@ public partial class MainForm : Form {
 
 
     private void T_Wait_Tick(object sender, EventArgs e) {
-        // The box is checked again at each tick, so unticking it before the wait ends cancels the
-        // automatic run.
+        // The run is made once. The box is checked again at the tick, so unticking it before the
+        // wait ends cancels the automatic run.
+        T_Wait.Stop();
         if (CB_起動時自動実行.Checked) {
             Action();
         }
@@ -60,6 +61,7 @@ public partial class MainForm : Form {
         if (Result == DialogResult.OK) {
             TB_フォルダ.Text = FD.SelectedPath;
         }
+        FD.Dispose();
     }
 
     private void B_実行_Click(object sender, EventArgs e) {
@@ -75,12 +77,13 @@ public partial class MainForm : Form {
     //		実行
     //--------------------------------
 
-        string[] delFolders = Directory.GetDirectories(TB_フォルダ.Text);
+        // An empty or missing folder has nothing to clear.
+        string[] delFolders = Directory.Exists(TB_フォルダ.Text) ? Directory.GetDirectories(TB_フォルダ.Text) : new string[0];
 
         foreach (string delFolder in delFolders) {
-            // A subfolder that cannot be deleted is skipped silently so the remaining ones are
-            // still tried.
-            try { Directory.Delete(delFolder); } catch { }
+            // Each subfolder is deleted with its contents. One that cannot be deleted is skipped
+            // silently so the remaining ones are still tried.
+            try { Directory.Delete(delFolder, true); } catch { }
         }
 
         if (CB_実行後自動終了.Checked) {
