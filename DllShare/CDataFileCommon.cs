@@ -16,33 +16,33 @@ namespace DllShare
 		/// </summary>
 		public static void FilesCopy(string Dir1,string Dir2)
 		{
-			List<string> Dir=new List<string>();
-			Dir.Add(Dir1);
-			while(Dir.Count>0)
+			List<string> Folders=new List<string>();
+			Folders.Add(Dir1);
+			while(Folders.Count>0)
 			{
-				string St=Dir[0];
-				Dir.RemoveAt(0);
+				string Folder=Folders[0];
+				Folders.RemoveAt(0);
 				try
 				{
 					// If listing fails, this folder's subfolders are not queued and its target
 					// folder is not created.
-					string[] StA=Directory.GetDirectories(St);
-					Dir.AddRange(StA);
-					string St3=St.Substring(Dir1.Length);
-					string St4=St3.Insert(0,Dir2);
-					Directory.CreateDirectory(St4);
+					string[] SubFolders=Directory.GetDirectories(Folder);
+					Folders.AddRange(SubFolders);
+					string RelativeFolder=Folder.Substring(Dir1.Length);
+					string TargetFolder=RelativeFolder.Insert(0,Dir2);
+					Directory.CreateDirectory(TargetFolder);
 				}
 				catch{}
 
 				try
 				{
-					string[] StAA=Directory.GetFiles(St);
-					foreach(string Str in StAA)
+					string[] Files=Directory.GetFiles(Folder);
+					foreach(string FileName in Files)
 					{
-						string st=Str.Substring(Dir1.Length);
-						string st2=st.Insert(0,Dir2);
+						string RelativeName=FileName.Substring(Dir1.Length);
+						string TargetName=RelativeName.Insert(0,Dir2);
 						// No overwrite: an existing target throws, and only that file is skipped.
-						try{ File.Copy(Str,st2); } catch{}
+						try{ File.Copy(FileName,TargetName); } catch{}
 					}
 				}
 				catch{}

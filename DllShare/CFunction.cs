@@ -48,26 +48,26 @@ namespace DllShare
         /// </summary>
         public static string GetFileNameCheck(string FileName)
         {
-            string Action;
+            string Result;
             int Index;
             char[] InvalidChars;
 
             //無効な文字を取得する
-            Action = FileName;
+            Result = FileName;
             InvalidChars = Path.GetInvalidFileNameChars();
 
             while (true)
             {
-                Index = Action.IndexOfAny(InvalidChars);
+                Index = Result.IndexOfAny(InvalidChars);
                 if(Index < 0)
                 {
                     break;
                 }
 
-                Action = Action.Remove(Index, 1 );
-                Action = Action.Insert(Index, "_");
+                Result = Result.Remove(Index, 1 );
+                Result = Result.Insert(Index, "_");
             }
-            return Action;
+            return Result;
         }
 
         /// <summary>

@@ -67,21 +67,20 @@ namespace DllShare
 			try
 			{
 				DateTime Date = DateTime.Now.Date - new TimeSpan(30, 0, 0, 0);
-				int ks = CFunction.ObjectToInt(Date.ToString("yyMMdd"));
+				int LimitDay = CFunction.ObjectToInt(Date.ToString("yyMMdd"));
 				string[] Files = Directory.GetFiles(Application.UserAppDataPath + "\\SysLog");
 				// Adds the 8 characters of "\SysLog\" so the index lands on the file name.
-				int Lng = Application.UserAppDataPath.Length + 8;
-				foreach (string st in Files)
+				int NameIndex = Application.UserAppDataPath.Length + 8;
+				foreach (string FileName in Files)
 				{
-					string st2 = st.Substring(Lng, 3);
-					if (st.Substring(Lng, 3) == "Sys")
+					if (FileName.Substring(NameIndex, 3) == "Sys")
 					{
-						int ks2 = CFunction.ObjectToInt(st.Substring(Lng + 3, 6));
+						int FileDay = CFunction.ObjectToInt(FileName.Substring(NameIndex + 3, 6));
 						// Both sides are yyMMdd numbers, so 231201 < 240115 compares by date;
 						// files dated before today minus 30 days are deleted.
-						if (ks > ks2)
+						if (LimitDay > FileDay)
 						{
-							File.Delete(st);
+							File.Delete(FileName);
 						}
 					}
 				}
