@@ -39,7 +39,7 @@ namespace DllShare
 
 		public string GetString(int StartPoint, int Count)
 		{
-			return (System.Text.Encoding.Default.GetString(Buffer, StartPoint, Count));
+			return Encoding.Default.GetString(Buffer, StartPoint, Count);
 		}
 
 		public string GetHexString(int StartPoint, int Count)

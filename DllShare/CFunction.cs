@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Windows.Forms;
-using System.Collections.Generic;
 
 
 namespace DllShare
@@ -82,8 +81,7 @@ namespace DllShare
             int i = FileName.LastIndexOf("\\");
             if (i < 0)
                 return null;
-            string st = FileName.Substring(0, i);
-            return st;
+            return FileName.Substring(0, i);
         }
 
 		/// <summary>
@@ -184,7 +182,7 @@ namespace DllShare
 			{
 				return (byte)(Data + '0');
 			}
-			else if ((Data <= 0xf))
+			else if (Data <= 0xf)
 			{
 				return (byte)(Data - 10 + 'A');
 			}

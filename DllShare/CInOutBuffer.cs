@@ -104,7 +104,7 @@ namespace DllShare {
             try {
                 byte[] tData = new byte[2];
                 tData[0] = Buffer[ReadPointer+1];
-                tData[1] = Buffer[ReadPointer+0];
+                tData[1] = Buffer[ReadPointer];
                 UInt16 value = BitConverter.ToUInt16(tData, 0);
                 ReadPointer += 2;
                 return value;
@@ -239,7 +239,7 @@ namespace DllShare {
                 return value;
             } catch (Exception ex) {
                 CSystemLog.WriteMessage("CInOutBuffer.GetDataDouble() : " + ex.Message);
-                return (double)0;
+                return 0;
             }
         }
 
@@ -355,7 +355,7 @@ namespace DllShare {
         /// This moves ReadPointer as a side effect, so any later sequential read continues after
         /// the dumped bytes.
         /// </summary>
-        public string GetHexString(int StartPoint, int Count) {
+        public new string GetHexString(int StartPoint, int Count) {
             ReadPointer = StartPoint;
             return GetNextHexString(Count);
         }

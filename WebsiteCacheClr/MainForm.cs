@@ -1,11 +1,9 @@
 namespace WebsiteCacheClr {
 using System;
 using System.Diagnostics;
-using System.Runtime.Serialization.Json;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using System.IO;
-using System.Xml.Serialization;
 
 using DllShare;
 
@@ -57,8 +55,7 @@ public partial class MainForm : Form {
         FolderBrowserDialog FD = new FolderBrowserDialog();
         FD.Description = "WebsiteCacheフォルダを指定してください。";
 
-        DialogResult Result = FD.ShowDialog();
-        if (Result == DialogResult.OK) {
+        if (FD.ShowDialog() == DialogResult.OK) {
             TB_フォルダ.Text = FD.SelectedPath;
         }
         FD.Dispose();
